@@ -15,7 +15,7 @@ public class InitNetWork : MonoBehaviour {
 	public static bool NoNetWork=false;//本地记录是否有操作
 	public static float GameTime=0;//游戏在线时间
 	public static float NetWorkTime=0f;//网络时间
-    string timeURL = "http://www.beijing-time.org/time.asp";
+    public string timeURL = "http://www.beijing-time.org/time.asp";
 	private GUIControler gui;
 	public static bool islinkok=false;
 	public static bool isShowDaily = false;

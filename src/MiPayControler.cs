@@ -14,7 +14,7 @@ public class MiPayControler : MonoBehaviour
 	public const string payCode8="YOUR_PAY_CODE_8";
 	public const string payCode9="YOUR_PAY_CODE_9";
 	
-	private string url="http://203.0.113.24/PayLogic.php";
+	public string url="http://203.0.113.24/PayLogic.php";
 	private float[] pay=new float[10];
 	public static bool IsUsePay=true;
 	public static float[] payPrece=new float[9]{2f,2f,5f,10f,20f,30f,10f,3f,0.1f};

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameFailShop
+{
+	public static int IsBuyGameFail = 0;
+}

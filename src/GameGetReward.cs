@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameGetReward
+{
+	public static int GetWardOK = 0;
+}

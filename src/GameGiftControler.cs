@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameGiftControler
+{
+	public static bool IsShowGift = false;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayingGUIManager
+{
+	public static bool IsInTeaching = false;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ScriptObject
+{
+	public static bool GlobleScriptInit = false;
+}
