@@ -16,6 +16,16 @@ public class MapTests
 		Play.Steps("load:BigMap", "frames:1");
 	}
 
+	// Makes quest taskID the current, open open-a-stage quest with a target of 3.
+	private static void OpenStageQuest(int taskID, int count)
+	{
+		GameTaskControler.CurTaskID = taskID;
+		GameTaskControler.CurTask[taskID - 1] = GameTaskControler.TaskID7;
+		GameTaskControler.CurTaskState[taskID - 1] = 0;
+		GameTaskControler.CurTaskCount = count;
+		GameTaskControler.ShowTaskCount[GameTaskControler.TaskID7] = 3;
+	}
+
 	[Fact]
 	public void MapShowsEachStageHiddenLockedOrOpenAndHidesItsLabelsUnderADialog()
 	{
@@ -44,11 +54,7 @@ public class MapTests
 	[Fact]
 	public void PendingStageOpensThenTheMapMovesAndTheNextStageAppearsLocked()
 	{
-		GameTaskControler.CurTask[0] = GameTaskControler.TaskID7;
-		GameTaskControler.CurTaskState[0] = 0;
-		GameTaskControler.CurTaskCount = 0;
-		GameTaskControler.ShowTaskCount[GameTaskControler.TaskID7] = 3;
-		GameTaskControler.CurTaskID = 1;
+		OpenStageQuest(1, 0);
 		Map(0, new int[] { 2, 2, 2, 1 }, -4);
 		Assert.Equal(1, GameGetReward.GetWardOK);
 		Assert.Equal("press", Play.Animation("Stage3"));
@@ -71,12 +77,8 @@ public class MapTests
 	[Fact]
 	public void QuestCountStopsAtItsTargetAndTheQuestIsDone()
 	{
-		GameTaskControler.CurTask[1] = GameTaskControler.TaskID7;
-		GameTaskControler.CurTaskState[1] = 0;
-		GameTaskControler.CurTaskCount = 3;
-		GameTaskControler.ShowTaskCount[GameTaskControler.TaskID7] = 3;
+		OpenStageQuest(2, 3);
 		PlayerPrefsX.DeleteKey(GameTaskControler.TaskCount);
-		GameTaskControler.CurTaskID = 2;
 		Map(0, new int[] { 2, 1 }, -2);
 		Play.Steps("frames:30");
 		Assert.Equal(2, BigMapControler.CurLockLevel[0]);
