@@ -48,21 +48,20 @@ public class BigMapControler : MonoBehaviour
         GoldsShow.text = GlobalGameDate.H.ToString();
         for (int i = 0; i < LevelObject.Length; i++)
         {
-            UIAnimationLockButton temp = LevelObject[i].GetComponentInChildren<UIAnimationLockButton>();
-            // The component from line 48 is only used when the stage is shown, so a hidden stage
-            // needs no lock button.
+            UIAnimationLockButton lockButton = LevelObject[i].GetComponentInChildren<UIAnimationLockButton>();
+            // The lock button is only used when the stage is shown, so a hidden stage needs none.
             if (LevelUnLock[GameManager.PlayerSelectForce, i] != 0)
             {
                 LevelObject[i].SetActiveRecursively(true);
                 if (LevelUnLock[GameManager.PlayerSelectForce, i] == 1)
                 {
-                    temp.isLock = true;
+                    lockButton.isLock = true;
                 }
                 else
                 {
-                    temp.isLock = false;
+                    lockButton.isLock = false;
                 }
-                temp.setNormalState();
+                lockButton.setNormalState();
             }
             else
             {
@@ -114,15 +113,15 @@ public class BigMapControler : MonoBehaviour
 
     void UpdateButton(bool isok)
     {
-        ButtonMessage[] temp = this.gameObject.GetComponentsInChildren<ButtonMessage>();
-        for (int i = 0; i < temp.Length; i++)
+        ButtonMessage[] buttons = this.gameObject.GetComponentsInChildren<ButtonMessage>();
+        for (int i = 0; i < buttons.Length; i++)
         {
-            temp[i].SetCanOnClick(isok);
+            buttons[i].SetCanOnClick(isok);
         }
-        UIButtonMessage[] temp2 = this.gameObject.GetComponentsInChildren<UIButtonMessage>();
-        for (int i = 0; i < temp2.Length; i++)
+        UIButtonMessage[] uiButtons = this.gameObject.GetComponentsInChildren<UIButtonMessage>();
+        for (int i = 0; i < uiButtons.Length; i++)
         {
-            temp2[i].SetCanOnClick(isok);
+            uiButtons[i].SetCanOnClick(isok);
         }
     }
 
@@ -159,18 +158,18 @@ public class BigMapControler : MonoBehaviour
     {
         if (CurLockLevel[GameManager.PlayerSelectForce] < 0)
         {
-            UIAnimationLockButton temp = LevelObject[-CurLockLevel[GameManager.PlayerSelectForce] - 1]
+            UIAnimationLockButton lockButton = LevelObject[-CurLockLevel[GameManager.PlayerSelectForce] - 1]
                 .GetComponentInChildren<UIAnimationLockButton>();
             if (playok == false)
             {
                 playok = true;
                 LevelUnLock[GameManager.PlayerSelectForce, -CurLockLevel[GameManager.PlayerSelectForce] - 1] = 2;
-                temp.isLock = false;
-                temp.setPressState();
+                lockButton.isLock = false;
+                lockButton.setPressState();
             }
             else
             {
-                if (temp.IsStateNormal() == true)
+                if (lockButton.IsStateNormal() == true)
                 {
                     playok = false;
 
@@ -203,7 +202,7 @@ public class BigMapControler : MonoBehaviour
             setAnimation(STATE_STAND, anim_stand[-CurLockLevel[GameManager.PlayerSelectForce]], true);
 
             LevelObject[-CurLockLevel[GameManager.PlayerSelectForce]].SetActiveRecursively(true);
-            UIAnimationLockButton temp = LevelObject[-CurLockLevel[GameManager.PlayerSelectForce]]
+            UIAnimationLockButton lockButton = LevelObject[-CurLockLevel[GameManager.PlayerSelectForce]]
                 .GetComponentInChildren<UIAnimationLockButton>();
             LevelUnLock[GameManager.PlayerSelectForce, -CurLockLevel[GameManager.PlayerSelectForce]] = 1;
 
@@ -225,9 +224,9 @@ public class BigMapControler : MonoBehaviour
                 GameTaskControler.SaveTaskCount();
             }
 
-            temp.isLock = true;
-            temp.setMove = true;
-            temp.setPressState();
+            lockButton.isLock = true;
+            lockButton.setMove = true;
+            lockButton.setPressState();
             // The sign flip comes before the save, so a reloaded record starts settled and does
             // not replay the unlock.
             CurLockLevel[GameManager.PlayerSelectForce] = -CurLockLevel[GameManager.PlayerSelectForce];

@@ -133,10 +133,10 @@ public class NetWorkControl : MonoBehaviour {
 			buttons[i].SetCanOnClick(isok);
 		}
 		
-		UIButtonMessage[] buttons1=this.gameObject.GetComponentsInChildren<UIButtonMessage>();
-		for(int i=0;i<buttons1.Length;i++)
+		UIButtonMessage[] uiButtons=this.gameObject.GetComponentsInChildren<UIButtonMessage>();
+		for(int i=0;i<uiButtons.Length;i++)
 		{
-			buttons1[i].SetCanOnClick(isok);
+			uiButtons[i].SetCanOnClick(isok);
 		}
 	}
 	
