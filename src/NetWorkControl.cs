@@ -31,31 +31,31 @@ public class NetWorkControl : MonoBehaviour {
 
 	
 	
-	private string[] anim_normal1=new string[6]{"animation-A","animation-B","animation-C"
+	private string[] anim_normal_buy=new string[6]{"animation-A","animation-B","animation-C"
 		,"animation-D","animation-E","animation-F"
 		};
 	
 	
-	private string[] anim_press=new string[5]{"animation-A-B"
+	private string[] anim_press_right=new string[5]{"animation-A-B"
 		,"animation-B-C"
 		,"animation-C-DD"
 		,"animation-DD-EE"
 		,"animation-EE-FF"
 		};
 	
-	private string[] anim_press1=new string[5]{"animation-A-B-copy"
+	private string[] anim_press_left=new string[5]{"animation-A-B-copy"
 		,"animation-B-C-copy"
 		,"animation-C-DD-copy"
 		,"animation-DD-EE-copy"
 		,"animation-FF-EE"
 		};
-	private string[] anim_press11=new string[5]{"animation-A-B"
+	private string[] anim_press_right_buy=new string[5]{"animation-A-B"
 		,"animation-B-C"
 		,"animation-C-D"
 		,"animation-D-E"
 		,"animation-E-F"
 		};
-	private string[] anim_press12=new string[5]{"animation-A-B-copy"
+	private string[] anim_press_left_buy=new string[5]{"animation-A-B-copy"
 		,"animation-B-C-copy"
 		,"animation-C-D-copy"
 		,"animation-D-E-copy"
@@ -247,10 +247,10 @@ public class NetWorkControl : MonoBehaviour {
 				if(isbuy)
 				{
 					
-					setAnimation(STATE_PRESS,anim_press12[PlayRaceSelectIndex],true);
+					setAnimation(STATE_PRESS,anim_press_left_buy[PlayRaceSelectIndex],true);
 					
 				}
-				else setAnimation(STATE_PRESS,anim_press1[PlayRaceSelectIndex],true);
+				else setAnimation(STATE_PRESS,anim_press_left[PlayRaceSelectIndex],true);
 					
 			}
 		}
@@ -274,10 +274,10 @@ public class NetWorkControl : MonoBehaviour {
 				if(isbuy)
 				{
 					
-					setAnimation(STATE_PRESS,anim_press11[PlayRaceSelectIndex-1],true);
+					setAnimation(STATE_PRESS,anim_press_right_buy[PlayRaceSelectIndex-1],true);
 					
 				}
-				else setAnimation(STATE_PRESS,anim_press[PlayRaceSelectIndex-1],true);
+				else setAnimation(STATE_PRESS,anim_press_right[PlayRaceSelectIndex-1],true);
 				
 					
 			}
@@ -295,7 +295,7 @@ public class NetWorkControl : MonoBehaviour {
 					if(isbuy)
 					{
 						
-						setAnimation(STATE_NORMAL,anim_normal1[PlayRaceSelectIndex],true);
+						setAnimation(STATE_NORMAL,anim_normal_buy[PlayRaceSelectIndex],true);
 						
 					}
 					else setAnimation(STATE_NORMAL,anim_normal[PlayRaceSelectIndex],true);
