@@ -78,7 +78,7 @@ public class NetWorkControl : MonoBehaviour {
 		GameManager.EnenmySelectForce=Random.Range(0,3);
 		GUIControler.GameSelectLevel=Random.Range(31,37);
 		GameManager.PlayerSelectForce2=false;
-		if(GlobalGameDate.L==0f)
+		if(GlobalGameDate.L==0)
 		{
 			isbuy=false;
 		}
