@@ -76,38 +76,38 @@ public class InitNetWork : MonoBehaviour {
 	{
 		bool isAdd=false;
 		string key=null;
-		string[] text1 = www.text.Split(new char[] { ';' });
-		for (int i = 0; i < text1.Length; i++)
+		string[] pairs = www.text.Split(new char[] { ';' });
+		for (int i = 0; i < pairs.Length; i++)
 		{
-			string[] text2 = text1[i].Split(new char[] { '=' });
-			foreach (string a in text2)
+			string[] parts = pairs[i].Split(new char[] { '=' });
+			foreach (string part in parts)
 			{
 				if (isAdd)
 				{
 					switch (key)
 					{
 						case "\r\nnyear":
-							curTime[0]=int.Parse(a);
+							curTime[0]=int.Parse(part);
 							break;
 						case "\r\nnmonth":
-							curTime[1]=int.Parse(a);
+							curTime[1]=int.Parse(part);
 							break;
 						case "\r\nnday":
-							curTime[2]=int.Parse(a);
+							curTime[2]=int.Parse(part);
 							break;
 						case "\r\nnhrs":
-							curTime[3]=int.Parse(a);
+							curTime[3]=int.Parse(part);
 							break;
 						case "\r\nnmin":
-							curTime[4]=int.Parse(a);
+							curTime[4]=int.Parse(part);
 							break;
 						case "\r\nnsec":
-							curTime[5]=int.Parse(a);
+							curTime[5]=int.Parse(part);
 							break;
 					 }
 					isAdd = false;
 				}
-				switch (a)
+				switch (part)
 				{
 					case "\r\nnyear":
 					case "\r\nnmonth":
@@ -118,7 +118,7 @@ public class InitNetWork : MonoBehaviour {
 						isAdd = true;
 						break;
 				}
-				key=a;
+				key=part;
 			}
 		}
 	}
