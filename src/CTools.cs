@@ -113,19 +113,17 @@ public class CTools
 	}
 	
 	/// <summary>
-	/// Left-pads with zeros, e.g. ("7", 3) gives "007". Strings already num characters or longer
+	/// Left-pads value with zeros, e.g. ("7", 3) gives "007". Strings already num characters or longer
 	/// are returned unchanged.
 	/// </summary>
-	public static string getNumString(string Str,int num)
+	public static string getNumString(string value,int num)
 	{
 		string str = string.Empty;
-		int a = Str.Length;
-		for(int i = 0; i < num - a; i++)
+		for(int i = 0; i < num - value.Length; i++)
 		{
-			string _str = "0";
-			str = str + _str;
+			str = str + "0";
 		}
-		str = str + Str;
+		str = str + value;
 		return str;
 	}
 	
@@ -135,9 +133,7 @@ public class CTools
 	/// </summary>
 	public static int getSn(int a1,int n,int d)
 	{
-		int sn = 0;
-		sn = (a1 * n) + ((n*(n-1)*d)/2);
-		return sn;
+		return (a1 * n) + ((n*(n-1)*d)/2);
 	}
 	
 	/// <summary>
